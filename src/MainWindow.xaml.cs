@@ -633,6 +633,7 @@ private byte[] skeletonToStream(SkeletonFrame allSkeletons)
 
         public void setGUImode(int mode)
         {
+            GUImode = mode;
             if (mode == 2) initialGUI.radioButton8.Checked = true;
             if (mode == 1) initialGUI.radioButton9.Checked = true;
             if (mode == 0) initialGUI.radioButton10.Checked = true;
