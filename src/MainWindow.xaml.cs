@@ -55,6 +55,7 @@ namespace KinectTCP
                 // Building the audio source fails when no sensor is attached. That failure is used
                 // as the presence test, and the app exits before any other setup.
                 KinectAudioSource kas = new KinectAudioSource();
+                kas.Dispose(); // only the presence test: the audio device is not kept
             }
             catch
             {
@@ -86,9 +87,8 @@ namespace KinectTCP
             setGUImode(1);
 
             initialGUI.textBox1.Text = "Welcome to Kinect TCP, Version 1.4 (Audio deactivated), 10/2012 by Jan Example, Example University";
-            // This dereferences server, which startServer assigns; if no server exists yet, this
-            // line throws a NullReferenceException.
-            server.initBuffers();  // as soon as server is instantiated, we need the buffers. THIS IS A POLICY DECISION - buffers are INSIDE the server class.
+            // server is null when the panel's server could not start (say, the port is taken).
+            if (server != null) server.initBuffers();  // as soon as server is instantiated, we need the buffers. THIS IS A POLICY DECISION - buffers are INSIDE the server class.
 
         }
 
@@ -224,12 +224,12 @@ namespace KinectTCP
             server.resourceLockDepth.WaitOne();
             // This copy is bounded by bufferDepth. It assumes initBuffers sized that buffer for
             // the current depth resolution and no larger than the frame.
-            if (depthResolutionX != 320) System.Array.Copy(e.ImageFrame.Image.Bits, server.bufferDepth, server.bufferDepth.Length);
+            if (depthResolutionX == 640) System.Array.Copy(e.ImageFrame.Image.Bits, server.bufferDepth, server.bufferDepth.Length);
             else
             {
                 for (int i = 0; i < e.ImageFrame.Image.Bits.Length; i = i + 2)
                 {
-                    // At 320 the frame holds a 3-bit player index in the low bits of the first
+                    // At 320 and 80 the frame holds a 3-bit player index in the low bits of the first
                     // byte. It is moved to bits 13..15, and the 13-bit depth is shifted down into
                     // bits 0..12. So the buffer ends up as little-endian depth with the player
                     // index on top.
@@ -327,7 +327,7 @@ namespace KinectTCP
 
         private int GetPlayerIndex(byte firstFrame)
         {
-            if (depthResolutionX == 320)
+            if (depthResolutionX != 640)
                 return (int)firstFrame & 7;
             else
                 return 0;
@@ -336,9 +336,9 @@ namespace KinectTCP
         private int GetDistance(byte low, byte high)
         {
             int dist;
-            if (depthResolutionX == 320)
+            if (depthResolutionX != 640)
             {
-                // At 320 the lowest 3 bits are the player index, so the depth starts at bit 3.
+                // At 320 and 80 the lowest 3 bits are the player index, so the depth starts at bit 3.
                 dist = (low >> 3) | (high << 5);
             }
             else
@@ -517,7 +517,7 @@ private byte[] skeletonToStream(SkeletonFrame allSkeletons)
                 // player index in bits 5...7
                 byte playerIndex = (byte)((uint)(depth[depthIndex + 1]) & (uint)0xe0);
                 // This unpacking expects depth in bits 0..12 with the player index in bits 13..15,
-                // the layout built in nui_DepthFrameReady for 320. For 640 the frame is copied
+                // the layout built in nui_DepthFrameReady for 320 and 80. For 640 the frame is copied
                 // raw, and the mask 0x1f keeps only the low 13 bits.
                 int distance = depth[depthIndex] | (int)((depth[depthIndex + 1] & (uint)0x1f) << 8);
                 if (distance > 0 || depthXYZFullEnabled)
