@@ -213,10 +213,10 @@ namespace KinectTCP
 
             SkeletonFrame sf = e.SkeletonFrame;
 
-            SkeletonData skelleton1 = sf.Skeletons.Where(s => s.TrackingState == SkeletonTrackingState.Tracked).
+            SkeletonData trackedSkeleton = sf.Skeletons.Where(s => s.TrackingState == SkeletonTrackingState.Tracked).
                                  FirstOrDefault();
 
-            if (skelleton1 != null && economyGUI != null) economyGUI.changeColor("skeletonIn");
+            if (trackedSkeleton != null && economyGUI != null) economyGUI.changeColor("skeletonIn");
         }
 
         void nui_DepthFrameReady(object sender, ImageFrameReadyEventArgs  e)
@@ -233,10 +233,10 @@ namespace KinectTCP
                     // byte. It is moved to bits 13..15, and the 13-bit depth is shifted down into
                     // bits 0..12. So the buffer ends up as little-endian depth with the player
                     // index on top.
-                    int depth = (e.ImageFrame.Image.Bits[i] & 0x07) << 13;
+                    int playerIndex = (e.ImageFrame.Image.Bits[i] & 0x07) << 13;
                     int lsb = e.ImageFrame.Image.Bits[i] >> 3;
                     int msb = e.ImageFrame.Image.Bits[i + 1] << 5;
-                    int combined = lsb|msb|depth;
+                    int combined = lsb|msb|playerIndex;
                    
                     server.bufferDepth[i] = (byte)(combined & 0xff);
                     server.bufferDepth[i + 1] = (byte)((combined >> 8) & 0xff);
@@ -325,10 +325,10 @@ namespace KinectTCP
 
         }
 
-        private int GetPlayerIndex(byte firstFrame)
+        private int GetPlayerIndex(byte firstByte)
         {
             if (depthResolutionX != 640)
-                return (int)firstFrame & 7;
+                return (int)firstByte & 7;
             else
                 return 0;
         }
@@ -527,10 +527,9 @@ private byte[] skeletonToStream(SkeletonFrame allSkeletons)
                     // compute c value (deviation from optical axis) with the formula: c = width/2 / z (z = distance)
                     // so that x = distance * cx, where cx is computed ameans of a precomputed table (for efficiency)
 
-                    int h = (depthIndex  %  (depthResolutionX*2)) >> 1;
-                    // The name w holds the row. Byte 170 at width 80 gives floor(170 / 160) = row
-                    // 1.
-                    int w = (int)Math.Floor((double)depthIndex /(double)(depthResolutionX*2));
+                    int column = (depthIndex  %  (depthResolutionX*2)) >> 1;
+                    // Byte 170 at width 80 gives floor(170 / 160) = row 1.
+                    int row = (int)Math.Floor((double)depthIndex /(double)(depthResolutionX*2));
 
 
                     double x, y;
@@ -540,20 +539,20 @@ private byte[] skeletonToStream(SkeletonFrame allSkeletons)
                         // The per-column factor is tan(half angle) scaled to [-1, 1) across the
                         // width, so x is in distance units (mm). It is offset by 32768 so a signed
                         // result fits in an unsigned 16-bit field.
-                        x = distance * zToX80[h] + 32768;
-                        y = distance * zToY60[w] + 32768;
+                        x = distance * zToX80[column] + 32768;
+                        y = distance * zToY60[row] + 32768;
                     }
                     else if (depthResolutionX == 320)
                     {
-                        x = distance * zToX320[h] + 32768;
-                        y = distance * zToY240[w] + 32768;
+                        x = distance * zToX320[column] + 32768;
+                        y = distance * zToY240[row] + 32768;
                     }
                     else
                     {
                         // Any resolution other than 80 or 320 uses the 640 tables. A width above
                         // 640 would index past the end of zToX640.
-                        x = distance * zToX640[h] + 32768;
-                        y = distance * zToY480[w] + 32768;
+                        x = distance * zToX640[column] + 32768;
+                        y = distance * zToY480[row] + 32768;
                     }
                         
                         // cap x and y at boundaries. We do not transmit point cloud anyway, so this is OCD protection.
