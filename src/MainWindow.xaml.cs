@@ -112,13 +112,13 @@ namespace KinectTCP
 
             // Colour is requested whenever any colour width is chosen, but a stream is opened only
             // for 1280 and 640.
-            if (rgbResolutionX >0) initOptions = (RuntimeOptions)(initOptions | RuntimeOptions.UseColor);
+            if (rgbResolutionX >0) initOptions = initOptions | RuntimeOptions.UseColor;
             // The player-index format is requested for every depth width below 640, which matches
             // the DepthAndPlayerIndex streams opened for 320 and 80.
-            if (depthResolutionX > 0 && depthResolutionX < 640) initOptions = (RuntimeOptions)(initOptions | RuntimeOptions.UseDepthAndPlayerIndex);
-            if (depthResolutionX == 640) initOptions = (RuntimeOptions)(initOptions | RuntimeOptions.UseDepth);
+            if (depthResolutionX > 0 && depthResolutionX < 640) initOptions = initOptions | RuntimeOptions.UseDepthAndPlayerIndex;
+            if (depthResolutionX == 640) initOptions = initOptions | RuntimeOptions.UseDepth;
             // Skeleton tracking, and its event handler below, are used only at depth 320.
-            if (depthResolutionX == 320) initOptions = (RuntimeOptions)(initOptions | RuntimeOptions.UseSkeletalTracking);
+            if (depthResolutionX == 320) initOptions = initOptions | RuntimeOptions.UseSkeletalTracking;
             nui.Initialize(initOptions);
 
             if (rgbResolutionX>0) nui.VideoFrameReady += new EventHandler<ImageFrameReadyEventArgs>(nui_VideoFrameReady);
@@ -301,16 +301,16 @@ namespace KinectTCP
 
             // Column i maps to (i - width/2) * 2 * tan(28.5 degrees) / width. At width 80, column
             // 0 gives about -0.543 and column 40 gives 0.
-            for (int i = 0; i < width; i++) zToX80[i] = (double)(i - width / 2) * 2 * Math.Tan(viewAngleX / 2 / 180 * Math.PI) / width;
-            for (int i = 0; i < height; i++) zToY60[i] = (double)(i - height / 2) * 2 * Math.Tan(viewAngleY / 2 / 180 * Math.PI) / height;
+            for (int i = 0; i < width; i++) zToX80[i] = (i - width / 2) * 2 * Math.Tan(viewAngleX / 2 / 180 * Math.PI) / width;
+            for (int i = 0; i < height; i++) zToY60[i] = (i - height / 2) * 2 * Math.Tan(viewAngleY / 2 / 180 * Math.PI) / height;
 
             // compute xyz values for depth 320
             width = 320;
             height = 240;
             zToX320 = new double[320];
             zToY240 = new double[240];
-            for (int i = 0; i < width; i++) zToX320[i] = (double)(i - width / 2) * 2 * Math.Tan(viewAngleX / 2 / 180 * Math.PI) / width;
-            for (int i = 0; i < height; i++) zToY240[i] = (double)(i - height / 2) * 2 * Math.Tan(viewAngleY / 2 / 180 * Math.PI) / height;
+            for (int i = 0; i < width; i++) zToX320[i] = (i - width / 2) * 2 * Math.Tan(viewAngleX / 2 / 180 * Math.PI) / width;
+            for (int i = 0; i < height; i++) zToY240[i] = (i - height / 2) * 2 * Math.Tan(viewAngleY / 2 / 180 * Math.PI) / height;
 
 
             // cpmpute xyz values for depth 640
@@ -318,8 +318,8 @@ namespace KinectTCP
             height = 480;
             zToX640 = new double[640];
             zToY480 = new double[480];
-            for (int i = 0; i < width; i++) zToX640[i] = (double)(i - width / 2) * 2 * Math.Tan(viewAngleX / 2 / 180 * Math.PI) / width;
-            for (int i = 0; i < height; i++) zToY480[i] = (double)(i - height / 2) * 2 * Math.Tan(viewAngleY / 2 / 180 * Math.PI) / height;
+            for (int i = 0; i < width; i++) zToX640[i] = (i - width / 2) * 2 * Math.Tan(viewAngleX / 2 / 180 * Math.PI) / width;
+            for (int i = 0; i < height; i++) zToY480[i] = (i - height / 2) * 2 * Math.Tan(viewAngleY / 2 / 180 * Math.PI) / height;
           
 
 
@@ -328,7 +328,7 @@ namespace KinectTCP
         private int GetPlayerIndex(byte firstByte)
         {
             if (depthResolutionX != 640)
-                return (int)firstByte & 7;
+                return firstByte & 7;
             else
                 return 0;
         }
@@ -515,11 +515,11 @@ private byte[] skeletonToStream(SkeletonFrame allSkeletons)
                 // first element of byte tuple is bits 0...7 of depth
                 // second element of byte tuple has depth bits 8...12 in bits 0..4
                 // player index in bits 5...7
-                byte playerIndex = (byte)((uint)(depth[depthIndex + 1]) & (uint)0xe0);
+                byte playerIndex = (byte)(depth[depthIndex + 1] & 0xe0);
                 // This unpacking expects depth in bits 0..12 with the player index in bits 13..15,
                 // the layout built in nui_DepthFrameReady for 320 and 80. For 640 the frame is copied
                 // raw, and the mask 0x1f keeps only the low 13 bits.
-                int distance = depth[depthIndex] | (int)((depth[depthIndex + 1] & (uint)0x1f) << 8);
+                int distance = depth[depthIndex] | ((depth[depthIndex + 1] & 0x1f) << 8);
                 if (distance > 0 || depthXYZFullEnabled)
                 {
 
@@ -569,8 +569,8 @@ private byte[] skeletonToStream(SkeletonFrame allSkeletons)
                     distance = distance >>8 & 31; // get high bits 
                     
                     // if there is player index enabled, then copy that index from depth stream:
-                    if (depthXYZIndexEnabled) distance = distance | ((int)playerIndex);
-                    else distance = distance | (int)128; // dummy value to distinguish between "small" and "invalid" distances in receiver
+                    if (depthXYZIndexEnabled) distance = distance | playerIndex;
+                    else distance = distance | 128; // dummy value to distinguish between "small" and "invalid" distances in receiver
                     
                     // Each point takes 6 bytes (x, y, distance low, distance high plus flags), so
                     // resultTemp holds 3 bytes per input byte in the worst case.
