@@ -296,8 +296,8 @@ namespace KinectTCP
             double viewAngleY = viewAngleX/4*3;
             int width = 80;
             int height = 60;
-            zToX80 = new double[80];
-            zToY60 = new double[60];
+            zToX80 = new double[width];
+            zToY60 = new double[height];
 
             // Column i maps to (i - width/2) * 2 * tan(28.5 degrees) / width. At width 80, column
             // 0 gives about -0.543 and column 40 gives 0.
@@ -307,8 +307,8 @@ namespace KinectTCP
             // compute xyz values for depth 320
             width = 320;
             height = 240;
-            zToX320 = new double[320];
-            zToY240 = new double[240];
+            zToX320 = new double[width];
+            zToY240 = new double[height];
             for (int i = 0; i < width; i++) zToX320[i] = (i - width / 2) * 2 * Math.Tan(viewAngleX / 2 / 180 * Math.PI) / width;
             for (int i = 0; i < height; i++) zToY240[i] = (i - height / 2) * 2 * Math.Tan(viewAngleY / 2 / 180 * Math.PI) / height;
 
@@ -316,8 +316,8 @@ namespace KinectTCP
             // cpmpute xyz values for depth 640
             width = 640;
             height = 480;
-            zToX640 = new double[640];
-            zToY480 = new double[480];
+            zToX640 = new double[width];
+            zToY480 = new double[height];
             for (int i = 0; i < width; i++) zToX640[i] = (i - width / 2) * 2 * Math.Tan(viewAngleX / 2 / 180 * Math.PI) / width;
             for (int i = 0; i < height; i++) zToY480[i] = (i - height / 2) * 2 * Math.Tan(viewAngleY / 2 / 180 * Math.PI) / height;
           
@@ -482,10 +482,8 @@ private byte[] skeletonToStream(SkeletonFrame allSkeletons)
                             // joint data: one byte status
                             //             3 * 2 bytes position relative to skeleton position in camera coordinates, mm; centered to be between 0 and 65000
 
-                            int jointIndex = 0;
                             foreach (Joint joint in skeleton.Joints)
                             {
-                                jointIndex++;
                                 stream[sIndex++] = (byte)joint.TrackingState; // JointTrackingState is an enum with defined conversion to byte
                                 // Joint coordinates are in metres, turned into mm and offset by
                                 // 32768. This maps roughly -32.7 m..+32.7 m onto an unsigned
